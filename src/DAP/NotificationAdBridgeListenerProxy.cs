@@ -1,0 +1,37 @@
+using UnityEngine;
+
+namespace DAP
+{
+	class NotificationAdBridgeListenerProxy : AndroidJavaProxy
+	{
+		public NotificationAdBridgeListenerProxy() : base("com.dianxinos.outerads.ad.notification.INotificationCallback")
+		{
+		}
+
+        /// <summary>
+        /// Java invokes these off Unity's main thread, so the handler is read and called only once
+        /// the queued action runs there.
+        /// </summary>
+        void onRewarded()
+        {
+			Loom.QueueOnMainThread(() =>
+			{
+				if (NotificationAd.OnRewarded != null)
+				{
+					NotificationAd.OnRewarded();
+				}
+			});
+        }
+
+        void onAdClosed()
+        {
+			Loom.QueueOnMainThread(() =>
+			{
+				if (NotificationAd.OnAdClosed != null)
+				{
+					NotificationAd.OnAdClosed();
+				}
+			});
+        }
+	}
+}
