@@ -14,7 +14,7 @@ namespace DAP
         /// </summary>
         void onRewarded()
         {
-			Loom.QueueOnMainThread(() =>
+			UnityMainThreadDispatcher.EnqueueAction(() =>
 			{
 				if (NotificationAd.OnRewarded != null)
 				{
@@ -25,7 +25,7 @@ namespace DAP
 
         void onAdClosed()
         {
-			Loom.QueueOnMainThread(() =>
+			UnityMainThreadDispatcher.EnqueueAction(() =>
 			{
 				if (NotificationAd.OnAdClosed != null)
 				{
