@@ -181,7 +181,7 @@ public class Data
 
     public static int getCoins()
     {
-        return 88888888;
+        return PlayerPrefs.GetInt(COINS, 0);
     }
 
     public static void updateCoins(int coins)

@@ -42,7 +42,7 @@ public class LevelSelectController : MonoBehaviour {
 		size.x = width;
 		(levelPageParent as RectTransform).sizeDelta = size;
 
-        pageIndex = (OneLevelMode.getUnlockedLevel() + 1) / 8;
+        pageIndex = OneLevelMode.getUnlockedLevel() / levelsCountInPage;
 
 	}
 
