@@ -117,6 +117,14 @@ namespace UnityEngine
 
 		public Transform transform { get; private set; }
 
+		/// <summary>
+		/// An active object of that name, or null.
+		/// </summary>
+		public static GameObject Find(string name)
+		{
+			return Engine.objects.Find(gameObject => gameObject.name == name && gameObject.activeInHierarchy);
+		}
+
 		public bool activeSelf { get; private set; } = true;
 
 		public bool activeInHierarchy
@@ -284,10 +292,9 @@ namespace UnityEngine
 		public AudioClip clip;
 		public bool loop;
 		public float pitch = 1f;
+		public AudioClip lastOneShot;
 
 		public bool isPlaying { get; private set; }
-
-		public AudioClip lastOneShot { get; private set; }
 
 		public void Play() { isPlaying = true; paused = false; }
 
