@@ -92,6 +92,9 @@ public class ScriptTests : GameTest
 		star.bgSp = Resources.Load<Sprite>("UI/star_bg");
 		star.values = new List<Image>();
 		for (int i = 0; i < 3; i++) star.values.Add(new GameObject("Star").AddComponent<Image>());
+		star.setValue(2);
+		Assert.Same(star.valueSp, star.values[1].overrideSprite);
+		Assert.Same(star.bgSp, star.values[2].overrideSprite);
 		star.setValue(5);
 		Assert.Same(star.valueSp, star.values[2].overrideSprite);
 		star.setValue(-1);
