@@ -30,7 +30,7 @@ public class CameraSizeControl : MonoBehaviour
             devWidth = 19.2f;
             devHeight = 10.8f;
             float testDevHeight = devWidth / ratio;
-            if (testDevHeight < devHeight)
+            if (testDevHeight > devHeight)
             {
                 Debug.Log("new orthographicSize = " + (devWidth / (2 * ratio)));
 				GetComponent<Camera> ().orthographicSize = devWidth / (2 * ratio);

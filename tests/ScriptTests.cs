@@ -41,7 +41,7 @@ public class ScriptTests : GameTest
 	}
 
 	[Fact]
-	public void TheCameraGrowsForANarrowScreenOnly()
+	public void TheCameraGrowsForAScreenNarrowerThanTheDesignOnly()
 	{
 		Screen.width = 1080;
 		Screen.height = 2400;
@@ -55,6 +55,19 @@ public class ScriptTests : GameTest
 		wide.gameObject.AddComponent<CameraSizeControl>();
 		Engine.RunFrame();
 		Assert.Equal(5f, wide.orthographicSize);
+
+		Screen.width = 1620;
+		Screen.height = 1080;
+		Camera narrowLandscape = new GameObject("Camera").AddComponent<Camera>();
+		narrowLandscape.gameObject.AddComponent<CameraSizeControl>().portrait = false;
+		Engine.RunFrame();
+		Assert.Equal(6.4f, narrowLandscape.orthographicSize, 3);
+
+		Screen.width = 2400;
+		Camera wideLandscape = new GameObject("Camera").AddComponent<Camera>();
+		wideLandscape.gameObject.AddComponent<CameraSizeControl>().portrait = false;
+		Engine.RunFrame();
+		Assert.Equal(5f, wideLandscape.orthographicSize);
 	}
 
 	[Fact]
