@@ -8,9 +8,9 @@ public class CameraSizeControl : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        // Screen aspect as width over height; both are cast to float so the division isn't
+        // Screen aspect as width over height; width is cast to float so the division isn't
         // integer.
-        float ratio = (float)Screen.width / (float)Screen.height;
+        float ratio = (float)Screen.width / Screen.height;
         if (portrait)
         {
             devWidth = 10.8f;

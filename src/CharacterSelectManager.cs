@@ -112,9 +112,9 @@ public class CharacterSelectManager : MonoBehaviour {
 		manName.text = character.name;
 		// Stats are scaled against a maximum of 9. For example, 6 fills 0.667. fillAmount clamps
 		// anything past 1.
-		attackValue.fillAmount = (float)character.attackValue / 9f;
-		defendValue.fillAmount = (float)character.defendValue / 9f;
-		complexValue.fillAmount = (float)character.complexValue / 9f;
+		attackValue.fillAmount = character.attackValue / 9f;
+		defendValue.fillAmount = character.defendValue / 9f;
+		complexValue.fillAmount = character.complexValue / 9f;
 
 		// If the id isn't in the list, the previous index stays.
 		for (int index = 0; index < characters.Count; index++) {
