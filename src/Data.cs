@@ -78,8 +78,7 @@ public class Data
     public static bool getControllLeft()
     {
         // Defaults to 1, so a fresh install reads true, as do music and sound below.
-        int left = PlayerPrefs.GetInt(CONTROLL_LEFT, 1);
-        return left == 1 ? true : false;
+        return PlayerPrefs.GetInt(CONTROLL_LEFT, 1) == 1 ? true : false;
     }
 
     public static void saveControllLeft(bool left)
@@ -89,8 +88,7 @@ public class Data
 
     public static bool getMusicOn()
     {
-        int i = PlayerPrefs.GetInt(MUSIC_ON, 1);
-        return i == 1 ? true : false;
+        return PlayerPrefs.GetInt(MUSIC_ON, 1) == 1 ? true : false;
     }
 
     public static void saveMusicOn(bool on)
@@ -100,8 +98,7 @@ public class Data
 
     public static bool getSoundOn()
     {
-        int i = PlayerPrefs.GetInt(SOUND_ON, 1);
-        return i == 1 ? true : false;
+        return PlayerPrefs.GetInt(SOUND_ON, 1) == 1 ? true : false;
     }
 
     public static void saveSoundOn(bool on)
